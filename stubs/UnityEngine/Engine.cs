@@ -23,12 +23,9 @@ namespace UnityEngine
             loading = false;
             foreach (GameObject o in objects.ToArray())
             {
-                foreach (Component c in o.components.ToArray())
+                if (o.activeSelf)
                 {
-                    if (o.activeSelf && c is MonoBehaviour)
-                    {
-                        Enable((MonoBehaviour)c);
-                    }
+                    o.Wake();
                 }
             }
         }

@@ -120,12 +120,20 @@ namespace UnityEngine
             activeSelf = value;
             if (value && !Engine.loading)
             {
-                foreach (Component c in components.ToArray())
+                Wake();
+            }
+        }
+
+        /// <summary>
+        /// Awake where it is due, then OnEnable, for each behaviour here.
+        /// </summary>
+        internal void Wake()
+        {
+            foreach (Component c in components.ToArray())
+            {
+                if (c is MonoBehaviour)
                 {
-                    if (c is MonoBehaviour)
-                    {
-                        Engine.Enable((MonoBehaviour)c);
-                    }
+                    Engine.Enable((MonoBehaviour)c);
                 }
             }
         }
