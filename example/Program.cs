@@ -94,7 +94,7 @@ public static class Program
         Add(Place("NoteReadE", 4, 4), typeof(NoteReadE), "Player", player, "sfxTest", note, "VCR_OSD_MONO_1001", font);
 
         Add(Place("Ending", 0, -20), typeof(Ending));
-        Add(Place("LightTrigger", 0, 3), typeof(LightTrigger), "TrigLight1", new GameObject("TrigLight1"), "TriggerLight1", new GameObject("TriggerLight1"));
+        Add(Place("LightTrigger", 0, 3), typeof(LightTrigger), "TrigLight1", new GameObject("TrigLight1"));
         Type[] spawns = { typeof(SpawnMannequin), typeof(SpawnMannequin2), typeof(SpawnMannequin3), typeof(SpawnMannequin4), typeof(SpawnMannequin5) };
         for (int i = 1; i <= spawns.Length; i++)
         {

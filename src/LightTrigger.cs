@@ -9,9 +9,8 @@ public class LightTrigger : MonoBehaviour
     {
         if (col.gameObject.CompareTag("Player"))
         {
-            // Spawns at the fixed world point (0,3,0). Exit destroys TriggerLight1, not this
-            // spawned copy.
-            Instantiate(TrigLight1, new Vector3(0f, 3f, 0f), Quaternion.identity);
+            // Spawns at the fixed world point (0,3,0) and keeps the copy for exit to destroy.
+            TriggerLight1 = Instantiate(TrigLight1, new Vector3(0f, 3f, 0f), Quaternion.identity);
         }
     }
 
