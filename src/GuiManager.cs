@@ -133,8 +133,7 @@ public class GuiManager : MonoBehaviour
 
     public void BtnOnPausePress()
     {
-        // Any time scale below 1 counts as paused. Escape on the main menu, where scale is 0,
-        // therefore starts time and shows gameplay.
+        // Any time scale below 1 counts as paused.
         if (Time.timeScale < 1f)
         {
             // Resuming here leaves the cursor unlocked.
@@ -154,7 +153,7 @@ public class GuiManager : MonoBehaviour
     // Update is called once per frame
     void Update () 
 	{
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && !ScrMainMenu.activeSelf)
         {
             BtnOnPausePress();
         }        
