@@ -61,6 +61,7 @@ public class JobTests
     [Fact]
     public void EscapePausesAndResumes()
     {
+        Assert.StartsWith("time 0, cursor None visible, screens ScrMainMenu,", Run("key Escape", "show"));
         Run("press OnStartGame");
         Assert.StartsWith("time 0, cursor None visible, screens ScrPause,", Run("key Escape", "show"));
         Assert.StartsWith("time 1, cursor None visible, screens ScrGameplay,", Run("key Escape", "show"));
@@ -199,7 +200,7 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData("LightTrigger", "TrigLight1", "TriggerLight1", "(0, 3, 0)")]
+    [InlineData("LightTrigger", "TrigLight1", "TrigLight1(Clone)", "(0, 3, 0)")]
     [InlineData("SpawnMannequin", "SpawnGroup1", "MannequinSpawn", "(-24, 1, 10)")]
     [InlineData("SpawnMannequin2", "SpawnGroup2", "MannequinSpawn2", "(20, 4, -17)")]
     [InlineData("SpawnMannequin3", "SpawnGroup3", "MannequinSpawn3", "(31, 3, 3)")]
