@@ -82,17 +82,17 @@ public class DoorScript : MonoBehaviour
             if (open == true)
             {
                 GUI.skin.font = VCR_OSD_MONO_1001;
-                GUI.Box(new Rect((Screen.height / 2), (Screen.width / 2), 400, 40), "LEFT CLICK TO CLOSE");
+                GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2), 400, 40), "LEFT CLICK TO CLOSE");
             }
             else if (StorageKey == true)
             {
                 GUI.skin.font = VCR_OSD_MONO_1001;
-                GUI.Box(new Rect((Screen.height / 2), (Screen.width / 2), 400, 40), "LEFT CLICK TO OPEN");
+                GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2), 400, 40), "LEFT CLICK TO OPEN");
             }
             else
             {
                 GUI.skin.font = VCR_OSD_MONO_1001;
-                GUI.Box(new Rect((Screen.height / 2), (Screen.width / 2), 400, 40), "STORAGE ROOM IS LOCKED");
+                GUI.Box(new Rect((Screen.width / 2), (Screen.height / 2), 400, 40), "STORAGE ROOM IS LOCKED");
             }
         }                
     }

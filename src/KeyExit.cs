@@ -42,7 +42,7 @@ public class KeyExit : MonoBehaviour {
             dist = Vector3.Distance(Player.transform.position, EndingKey.transform.position);
 
             GUI.skin.font = VCR_OSD_MONO_1001; // CUSTOM
-            GUI.TextArea(new Rect((Screen.height / 2), (Screen.width / 2), 500, 100), text);
+            GUI.TextArea(new Rect((Screen.width / 2), (Screen.height / 2), 500, 100), text);
 
             // Pickup runs in OnGUI, which can be called several times per frame, and
             // GetMouseButtonDown stays true for the whole frame.

@@ -48,12 +48,12 @@ public class NoteReadC : MonoBehaviour {
         if (reading == true)
         {
             GUI.skin.font = VCR_OSD_MONO_1001; // CUSTOM
-            GUI.TextArea(new Rect((Screen.height / 2), (Screen.width / 2), 500, 100), text);
+            GUI.TextArea(new Rect((Screen.width / 2), (Screen.height / 2), 500, 100), text);
         }
         else if (dist <= minDist)
         {
             GUI.skin.font = VCR_OSD_MONO_1001; // CUSTOM
-            GUI.TextArea(new Rect((Screen.height / 2), (Screen.width / 2), 500, 100), "READ NOTE (LEFT CLICK)");
+            GUI.TextArea(new Rect((Screen.width / 2), (Screen.height / 2), 500, 100), "READ NOTE (LEFT CLICK)");
         }
     }
 }
