@@ -1,4 +1,4 @@
-// The start: it does the engine's part for the scripts. It builds the objects a scene of the game
+// The example does the engine's part for the scripts. It builds the objects a scene of the game
 // holds, registers that build as scene 0, and runs frames from commands typed a line each.
 using System;
 using System.Linq;

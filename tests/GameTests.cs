@@ -8,13 +8,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, through the example's scene and commands, then the rules the jobs rest on.
+/// A test for each thing the game does, through the example's scene and commands, then the rules
+/// those rest on.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         Cursor.lockState = CursorLockMode.None;
